@@ -1,5 +1,4 @@
 #region Using directives
-using Infragistics.Windows.Licensing;
 #endregion // Using directives	
 namespace Infragistics
 {
