@@ -211,7 +211,7 @@ namespace WeatherReaderMVC
             // 3000, which is 3 s.
             try
             {
-                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://weather.service.msn.com/find.aspx?outputview=search&src=vista&weasearchstr=");
+                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Settings1.Default.ServiceUrl + MsnWeatherDataProvider.FindRequest);
                 request.Timeout = timeout;
                 request.GetResponse().Close();
                 return true;

@@ -1,0 +1,11 @@
+namespace WeatherReaderMVC
+{
+    /// <summary>
+    /// The units a weather report is given in: Imperial for Fahrenheit, Metric for Celsius.
+    /// </summary>
+    public enum UnitsSystems
+    {
+        Imperial,
+        Metric
+    }
+}
