@@ -409,6 +409,8 @@ namespace WeatherReaderMVC
         }
         private void WeatherReader_Unloaded(object sender, EventArgs e)
         {
+            storeSettings();
+            Settings1.Default.Save();
         }
         #endregion
         #region Handling Settings RadioButtons
