@@ -33,6 +33,11 @@ namespace WeatherReaderMVC
         /// True while a search worker runs, so that only one worker exists at a time.
         /// </summary>
         private bool aSearchRequestIsInProgress;
+        /// <summary>
+        /// Held while the flag is tested and set, and while the worker compares its query and
+        /// clears the flag, so that a change in between is not lost.
+        /// </summary>
+        private readonly object searchRequestLock = new object();
         private BackgroundWorker backgroundHandleSearchRequest;
         private Storyboard retract;
 
@@ -324,12 +329,16 @@ namespace WeatherReaderMVC
                 pendingSearchQuery = searchQueryCandidate;
                 // While a worker is running, the new text is only recorded. The running worker
                 // picks it up when its current query returns.
-                if (!aSearchRequestIsInProgress)
+                lock (this.searchRequestLock)
                 {
-                    aSearchRequestIsInProgress = true;
-                    this.backgroundHandleSearchRequest = new BackgroundWorker();
-                    backgroundHandleSearchRequest.DoWork += new DoWorkEventHandler(handleSearchRequest);
-                    backgroundHandleSearchRequest.RunWorkerAsync();
+                    if (!aSearchRequestIsInProgress)
+                    {
+                        aSearchRequestIsInProgress = true;
+                        this.backgroundHandleSearchRequest = new BackgroundWorker();
+                        backgroundHandleSearchRequest.DoWork += new DoWorkEventHandler(handleSearchRequest);
+                        backgroundHandleSearchRequest.RunWorkerCompleted += new RunWorkerCompletedEventHandler(handleSearchRequestCompleted);
+                        backgroundHandleSearchRequest.RunWorkerAsync();
+                    }
                 }
             }
         }
@@ -342,12 +351,24 @@ namespace WeatherReaderMVC
         private void handleSearchRequest(object sender, DoWorkEventArgs e)
         {
             // The query is taken as a snapshot. If the text changed during the lookup, the method
-            // repeats with the newest text, once for each change it sees. The flag is cleared only
-            // when the results match the current text.
+            // repeats with the newest text, once for each change it sees. The flag is cleared
+            // when the results match the current text, or by handleSearchRequestCompleted when
+            // the lookup throws.
             string query = pendingSearchQuery;
             searchResultsProvider.ObjectInstance = weatherProvider.QueryLocations(query);
-            if (query.Equals(this.pendingSearchQuery)) { this.aSearchRequestIsInProgress = false; return; }
+            lock (this.searchRequestLock)
+            {
+                if (query.Equals(this.pendingSearchQuery)) { this.aSearchRequestIsInProgress = false; return; }
+            }
             this.handleSearchRequest(sender, e);
+        }
+        /// <summary>
+        /// Runs on the UI thread when the worker ends. A lookup that threw left the flag set, so
+        /// it is cleared here and the next change of the text starts a new search.
+        /// </summary>
+        private void handleSearchRequestCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null) { this.aSearchRequestIsInProgress = false; }
         }
 
         #region Related to Settings Aesthetics Displaying
