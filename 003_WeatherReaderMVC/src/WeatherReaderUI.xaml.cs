@@ -273,7 +273,7 @@ namespace WeatherReaderMVC
             {
                 this.dpHide.Visibility = Visibility.Hidden;
                 this.SettingsBtn.Visibility  = this.ButtonsBorder.Visibility = this.path.Visibility = this.MainGrid.Visibility = this.path1.Visibility = System.Windows.Visibility.Visible;
-                ((MsnLocation)(this.currentLocation)).LocationCode = ((MsnLocation)(foundLocations[0])).LocationCode;
+                ((MsnLocation)this.currentLocation).LocationCode = ((MsnLocation)foundLocations[0]).LocationCode;
                 currentLocation.FullName = foundLocations[0].FullName;
                 currentLocation.Country = foundLocations[0].Country;
                 currentLocation.State = foundLocations[0].State;
